@@ -126,7 +126,7 @@ namespace CWContestRunner
             {
                 InitializeComponent();
                 // Вызвать "Россия РАЗМИНКУ"
-                loadFile("Data/russia");
+                loadFile("Data/Russia");
                 modes(1);
                 levMedium();
             }
@@ -287,7 +287,6 @@ namespace CWContestRunner
             // 
             menuStrip.Dock = System.Windows.Forms.DockStyle.None;
             menuStrip.ImageScalingSize = new System.Drawing.Size(20, 20);
-            menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { f1, F5, F10, up, f12ToolStripMenuItem });
             menuStrip.Location = new System.Drawing.Point(9, 654);
             menuStrip.Name = "menuStrip";
             menuStrip.Size = new System.Drawing.Size(247, 28);
@@ -333,6 +332,8 @@ namespace CWContestRunner
             f12ToolStripMenuItem.Size = new System.Drawing.Size(46, 24);
             f12ToolStripMenuItem.Text = "F12";
             f12ToolStripMenuItem.Click += new System.EventHandler(f12ToolStripMenuItem_Click);
+            // Under Mono the shortcut keys work only for items added after their ShortcutKeys are set.
+            menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { f1, F5, F10, up, f12ToolStripMenuItem });
             // 
             // lblCall
             // 
@@ -1220,6 +1221,12 @@ namespace CWContestRunner
             axWindowsMediaPlayer1.settings.setMode("loop", true);
         }
 
+        private void cbTone_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            txFreq = Convert.ToInt32(comboBoxTone.SelectedItem);
+            textBoxCall.Focus();
+        }
+
         /// <summary>
         /// Setting URL loads the file into the player. Looping makes the short noise sample repeat
         /// continuously.
@@ -1349,6 +1356,7 @@ namespace CWContestRunner
                 // to the callsign box.
                 if (qsoErr)
                 {
+                    qsoErr = false;
                     textBoxCall_Focus();
                     end_Enter();
                     _endQSO();
@@ -1966,8 +1974,7 @@ namespace CWContestRunner
         }
 
         /// <summary>
-        /// level steps 1 → 2 → 3 → 1. Each press applies the settings named in its case and then
-        /// moves on.
+        /// level steps 1 → 2 → 3 → 1. Each press moves on and applies the settings of the new level.
         /// </summary>
         private void upToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -1975,15 +1982,15 @@ namespace CWContestRunner
             {
                 case 1:
                     level++;
-                    levEasy();
+                    levMedium();
                     break;
                 case 2:
                     level++;
-                    levMedium();
+                    levMaster();
                     break;
                 case 3:
                     level -= 2;
-                    levMaster();
+                    levEasy();
                     break;
             }
         }
