@@ -125,6 +125,11 @@ namespace CWContestRunner
             try
             {
                 InitializeComponent();
+                // Under Mono, Enter in a menu's text box clicks the item and never reaches KeyPress.
+                toolStripTextBox1.Click += delegate { toolStripTextBox1_KeyPress(toolStripTextBox1, new KeyPressEventArgs('\r')); };
+                toolStripTextBox2.Click += delegate { toolStripTextBox2_KeyPress(toolStripTextBox2, new KeyPressEventArgs('\r')); };
+                toolStripTextBox3.Click += delegate { toolStripTextBox3_KeyPress(toolStripTextBox3, new KeyPressEventArgs('\r')); };
+                toolStripTextBox4.Click += delegate { toolStripTextBox4_KeyPress(toolStripTextBox4, new KeyPressEventArgs('\r')); };
                 // Вызвать "Россия РАЗМИНКУ"
                 loadFile("Data/Russia");
                 modes(1);

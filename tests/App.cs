@@ -73,12 +73,20 @@ namespace CWContestRunner.Tests
             return Press(Get<Control>(box), key);
         }
 
-        /// <summary>Types the text into a box and presses Enter there.</summary>
+        /// <summary>
+        /// Types the text into a box and presses Enter there. In a menu's text box Mono turns Enter
+        /// into a click on the item.
+        /// </summary>
         public void Enter(string box, string text)
         {
-            Control control = box.StartsWith("toolStrip") ? Get<ToolStripTextBox>(box).TextBox : Get<Control>(box);
-            control.Text = text;
-            Press(control, '\r');
+            if (box.StartsWith("toolStrip"))
+            {
+                Get<ToolStripTextBox>(box).Text = text;
+                Click(box);
+                return;
+            }
+            Get<Control>(box).Text = text;
+            Press(box, '\r');
         }
 
         public void Click(string menuItem)
