@@ -34,6 +34,7 @@ namespace CWContestRunner
             callErr = false;
             qsoErr = false;
             rndCall();
+            textBoxCall_Focus();
             airNoise(true);
             string text = cq;
             if (checkBoxCall.Checked)

@@ -78,6 +78,20 @@ namespace CWContestRunner.Tests
         }
 
         [Fact]
+        public void CQ_AfterLoggedContactPutsCursorInCallsignBox()
+        {
+            using (App app = new App())
+            {
+                app.Click("CQmToolStripMenuItem");
+                app.Contact();
+                app.Enter("textBox3", "1");
+                app.Key(Keys.F1);
+                Assert.True(app.Active("textBoxCall"));
+                Assert.False(app.Active("textBox3"));
+            }
+        }
+
+        [Fact]
         public void Repeat_F5F10AndEmptyExchangeEnterKeyTheStationAgain()
         {
             using (App app = new App())
