@@ -1212,12 +1212,12 @@ namespace CWContestRunner
                     noiseOn = false;
                     return;
                 case 1:
-                    loadAirFile(noiseLow);
+                    loadAirFile(noiseHigh);
                     comboBoxNoise.ForeColor = Color.Green;
                     noiseOn = true;
                     break;
                 case 2:
-                    loadAirFile(noiseHigh);
+                    loadAirFile(noiseLow);
                     comboBoxNoise.ForeColor = Color.Blue;
                     noiseOn = true;
                     break;
@@ -2051,16 +2051,19 @@ namespace CWContestRunner
         private void нвичокToolStripMenuItem_Click(object sender, EventArgs e)
         {
             levEasy();
+            level = 1;
         }
 
         private void любительToolStripMenuItem_Click(object sender, EventArgs e)
         {
             levMedium();
+            level = 2;
         }
 
         private void СпортсменToolStripMenuItem_Click(object sender, EventArgs e)
         {
             levMaster();
+            level = 3;
         }
         #endregion
 
