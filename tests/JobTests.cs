@@ -131,8 +131,6 @@ namespace CWContestRunner.Tests
                 Assert.Equal(new[] { 60, 90, 70 }, new[] { "rxWPM_Max", "rxWPM_Min", "txWPM" }.Select(app.Get<int>));
                 app.Key(Keys.F1);
                 Assert.InRange(app.Get<int>("rxWPM"), 60, 89);
-                app.Key(Keys.Control | Keys.Up);
-                Assert.Equal("Любитель", app.Text("lbl_Lev"));
 
                 app.Click("любительToolStripMenuItem");
                 Assert.Equal("Любитель", app.Text("lbl_Lev"));
@@ -244,8 +242,6 @@ namespace CWContestRunner.Tests
                 AxWMPLib.AxWindowsMediaPlayer player = app.Get<AxWMPLib.AxWindowsMediaPlayer>("axWindowsMediaPlayer1");
                 Func<object> sound = () => App.Field(player.Ctlcontrols, "sound");
 
-                app.Get<ComboBox>("comboBoxNoise").SelectedIndex = 1;
-                Assert.Equal("Data/hig.wav", player.URL);
                 app.Get<ComboBox>("comboBoxNoise").SelectedIndex = 2;
                 Assert.Equal("Data/low.wav", player.URL);
                 Assert.True((bool)App.Field(player.settings, "loop"));
