@@ -1532,8 +1532,7 @@ namespace CWContestRunner
             if (rxNum_2_UBN == "")
                 rxNum_2_UBN = "NIL";
 
-            int index = listView.Items.Add(num).Index;
-            ListViewItem item = listView.Items[index];
+            ListViewItem item = listView.Items.Add(num);
             item.SubItems.Add(hour + " : " + minute);
             item.SubItems.Add(rxCall);
 
@@ -1595,7 +1594,7 @@ namespace CWContestRunner
             // contact.
             txNum_1++;
             // Keeps the newest contact scrolled into view.
-            listView.Items[listView.Items.Count - 1].EnsureVisible();
+            item.EnsureVisible();
         }
         #endregion
 
