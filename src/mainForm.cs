@@ -1094,7 +1094,7 @@ namespace CWContestRunner
             }
             else
             {
-                e.Handled = char_valid(0, 38, e.KeyChar);
+                e.Handled = char_valid(0, validChar.Length, e.KeyChar);
             }
         }
 
@@ -1119,7 +1119,7 @@ namespace CWContestRunner
             }
             else
             {
-                e.Handled = char_valid(0, 38, e.KeyChar);
+                e.Handled = char_valid(0, validChar.Length, e.KeyChar);
             }
         }
 
@@ -1145,7 +1145,7 @@ namespace CWContestRunner
             }
             else
             {
-                e.Handled = char_valid(0, 38, e.KeyChar);
+                e.Handled = char_valid(0, validChar.Length, e.KeyChar);
             }
         }
 
@@ -1170,7 +1170,7 @@ namespace CWContestRunner
             }
             else
             {
-                e.Handled = char_valid(0, 38, e.KeyChar);
+                e.Handled = char_valid(0, validChar.Length, e.KeyChar);
             }
         }
         #endregion
@@ -1270,7 +1270,7 @@ namespace CWContestRunner
             }
             else
             {
-                e.Handled = char_valid(0, 38, e.KeyChar);
+                e.Handled = char_valid(0, validChar.Length, e.KeyChar);
             }
         }
 
@@ -1313,8 +1313,8 @@ namespace CWContestRunner
             // Upper-casing first lets lower-case keys pass; the text boxes then show them in
             // capitals through CharacterCasing.Upper.
             symb = char.ToUpper(symb);
-            // validChar holds 38 characters: backspace, ten digits, 26 letters and '/'. So (0, 38)
-            // tests the whole set, and backspace stays allowed for editing.
+            // validChar holds backspace, ten digits, 26 letters and '/'. Callers pass
+            // (0, validChar.Length) to test the whole set, so backspace stays allowed for editing.
             for (int i = start; i < stop; i++)
             {
                 if (symb == validChar[i])
